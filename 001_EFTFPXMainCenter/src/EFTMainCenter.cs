@@ -31,7 +31,7 @@ namespace EFTFPX.MainCenter {
 
         Cursor currentCursor = Cursor.Current;
 
-        private DBConnect DBConnect = new DBConnect();
+        private DBMethods DBConnect = new DBMethods();
         private DataSet DBDataset = new DataSet();
 
         string sEFT_MODE = "";
@@ -431,7 +431,7 @@ namespace EFTFPX.MainCenter {
             if(dialogResult == DialogResult.Yes)
             {
                 System.Diagnostics.Process objSetup = new System.Diagnostics.Process();
-                objSetup.StartInfo.FileName = Application.StartupPath + "\\RAUpdate_MainShell.exe";
+                objSetup.StartInfo.FileName = Path.Combine(Application.StartupPath, "RAUpdate_MainShell.exe");
                 objSetup.StartInfo.Arguments = "EFTFPX";
                 objSetup.StartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Normal;
                 objSetup.StartInfo.CreateNoWindow = true;

@@ -5,11 +5,8 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 
-using SolvoRio.Library.Methods;
 using SolvoRio.Library.DBComponents;
 
-using SolvoRio.Library.ResourceFilePara;
-using SolvoRio.Library.ResourceFileUsage;
 using SolvoRio.EFTFPX.TableCenter;
 using SolvoRio.EFTFPX.ApplInfo;
 

@@ -5,11 +5,10 @@ using System.Data.SqlClient;
 
 using System.Data.OleDb;
 using System.Data.Odbc;
-using CoreLab.MySql;
+using MySqlConnector;
 
 using SolvoRio.Library.DBComponents;
 using SolvoRio.Library.DBFileNamespace;
-using SolvoRio.Library.Methods;
 using SolvoRio.EFTFPX.ApplInfo;
 using SolvoRio.EFTFPX.TableCenter;
 
@@ -175,6 +174,8 @@ namespace SolvoRio.EFTFPX.EFTEntry
         public bool UpdatePaymentDB(string TableName, ref DataSet ds)
         {
             bool RetStatus = false;
+            if (EFTDBConnect.OpenDBConnection("SystemDB"))
+                RetStatus = EFTDBConnect.UpdateTableRecords(TableName, ref ds);
             return RetStatus;
         }
         private void SetPayment_DBAdapterFields(ref SqlCommand cmd)
@@ -232,12 +233,11 @@ namespace SolvoRio.EFTFPX.EFTEntry
                 // half-filled.
                 if (lNew)
                     ds.Tables[sDStable].Rows.Add(dr);
-                // RetStatus is set to true below whatever this returns, so a failed save still
-                // reports success.
                 bool RetCode = UpdatePayItemDB(sDStable, ref ds);
                 if (!RetCode)
                     RetStatus = false;
-                RetStatus = true;
+                else
+                    RetStatus = true;
             }
             catch (Exception e)
             {
@@ -280,6 +280,8 @@ namespace SolvoRio.EFTFPX.EFTEntry
         public bool UpdatePayItemDB(string TableName, ref DataSet ds)
         {
             bool RetStatus = false;
+            if (EFTDBConnect.OpenDBConnection("SystemDB"))
+                RetStatus = EFTDBConnect.UpdateTableRecords(TableName, ref ds);
             return RetStatus;
         }
         #endregion
@@ -305,8 +307,6 @@ namespace SolvoRio.EFTFPX.EFTEntry
                         MSSQLDBAdapter.Update(DBDataset, EFTTableName.Payment);
                         break;
                     case "MYSQL":
-                        // No commands are assigned to the MySQL adapter in SetDBCommand_Payment,
-                        // so any pending change makes Update throw, and the catch returns false.
                         MySQLDBAdapter.Update(DBDataset, EFTTableName.Payment);
                         break;
                     case "ACCESS":
@@ -390,6 +390,18 @@ namespace SolvoRio.EFTFPX.EFTEntry
                     break;
 
                 case "MYSQL":
+                    MySqlCommand My_InsertCommand = new MySqlCommand();
+                    My_InsertCommand.CommandText = SQL_Insert;
+                    SetMySQLCmdParameter_Payment(ref My_InsertCommand, DBConnect);
+                    MySQLDBAdapter.InsertCommand = My_InsertCommand;
+                    MySqlCommand My_UpdateCommand = new MySqlCommand();
+                    My_UpdateCommand.CommandText = SQL_Update;
+                    SetMySQLCmdParameter_Payment(ref My_UpdateCommand, DBConnect);
+                    MySQLDBAdapter.UpdateCommand = My_UpdateCommand;
+                    MySqlCommand My_DeleteCommand = new MySqlCommand();
+                    My_DeleteCommand.CommandText = SQL_Delete;
+                    SetMySQLCmdParameter_Payment(ref My_DeleteCommand, DBConnect);
+                    MySQLDBAdapter.DeleteCommand = My_DeleteCommand;
                     break;
                 case "ACCESS":
                     OleDbCommand InsertCommand = new OleDbCommand();
@@ -434,6 +446,30 @@ namespace SolvoRio.EFTFPX.EFTEntry
             // EFT_NO therefore matches on the new value, not the one stored.
             cmd.Parameters.Add(new SqlParameter("@OriginalEFT_NO", SqlDbType.Char, 7, "EFT_NO"));
             
+        }
+        /// <summary>
+        /// The MySQL form of SetCmdParameter_Payment: parameters bind by name, with the same source
+        /// columns.
+        /// </summary>
+        private static void SetMySQLCmdParameter_Payment(ref MySqlCommand cmd, DBMethods DBConnect)
+        {
+            cmd.Parameters.Clear();
+            cmd.Connection = DBConnect.MySQLConnection;
+            cmd.CommandType = CommandType.Text;
+
+            cmd.Parameters.Add(new MySqlParameter("@EFT_NO", MySqlDbType.String, 7, "EFT_NO"));
+            cmd.Parameters.Add(new MySqlParameter("@OPEN_DATE", MySqlDbType.DateTime, 8, "OPEN_DATE"));
+            cmd.Parameters.Add(new MySqlParameter("@AMOUNT", MySqlDbType.Decimal, 18, "AMOUNT"));
+            cmd.Parameters.Add(new MySqlParameter("@BANK", MySqlDbType.String, 10, "BANK"));
+            cmd.Parameters.Add(new MySqlParameter("@Bank_Account", MySqlDbType.String, 17, "Bank_Account"));
+            cmd.Parameters.Add(new MySqlParameter("@VALUE_DATE", MySqlDbType.DateTime, 8, "VALUE_DATE"));
+            cmd.Parameters.Add(new MySqlParameter("@RECEIVER", MySqlDbType.String, 8, "RECEIVER"));
+            cmd.Parameters.Add(new MySqlParameter("@REC_TYPE", MySqlDbType.String, 1, "REC_TYPE"));
+            cmd.Parameters.Add(new MySqlParameter("@SEND_CTRL", MySqlDbType.Bool, 1, "SEND_CTRL"));
+            cmd.Parameters.Add(new MySqlParameter("@SEND_DATE", MySqlDbType.DateTime, 8, "SEND_DATE"));
+            cmd.Parameters.Add(new MySqlParameter("@SEND_TIME", MySqlDbType.String, 5, "SEND_TIME"));
+            cmd.Parameters.Add(new MySqlParameter("@F_AGENT", MySqlDbType.String, 6, "F_AGENT"));
+            cmd.Parameters.Add(new MySqlParameter("@OriginalEFT_NO", MySqlDbType.String, 7, "EFT_NO"));
         }
         private void UpdateFieldName_Payment(DataRow dr, ref Payment_RecordName PaymentRecord_Details)
         {

@@ -1,0 +1,25 @@
+namespace SolvoRio.Library_Resources.StandardForm
+{
+    using System.Drawing;
+    using System.Windows.Forms;
+
+    /// <summary>
+    /// A small borderless "Loading ..." form shown while a long list loads.
+    /// </summary>
+    public class SplashScreen : Form
+    {
+        public SplashScreen()
+        {
+            Label lblLoading = new Label();
+            lblLoading.Dock = DockStyle.Fill;
+            lblLoading.Text = "Loading ...";
+            lblLoading.TextAlign = ContentAlignment.MiddleCenter;
+            base.ClientSize = new Size(200, 60);
+            base.Controls.Add(lblLoading);
+            base.FormBorderStyle = FormBorderStyle.None;
+            base.ShowInTaskbar = false;
+            base.StartPosition = FormStartPosition.CenterScreen;
+            base.TopMost = true;
+        }
+    }
+}

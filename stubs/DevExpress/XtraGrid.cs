@@ -1,0 +1,250 @@
+// Stand-in for the DevExpress grid (DevExpress.XtraGrid), with only the types and members the
+// project's files use. GridControl hosts a DataGridView for its main view and, when a level node
+// names a relation, a second one below that shows the focused row's child rows.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+
+namespace DevExpress.XtraGrid
+{
+    public class GridLevelNode
+    {
+        public BaseView LevelTemplate { get; set; }
+        public string RelationName { get; set; }
+    }
+
+    public class GridLevelTree
+    {
+        public List<GridLevelNode> Nodes { get; } = new List<GridLevelNode>();
+    }
+
+    public class GridControl : UserControl, ISupportInitialize
+    {
+        private object dataSource;
+        public GridLevelTree LevelTree { get; } = new GridLevelTree();
+        public BaseView MainView { get; set; }
+        public List<RepositoryItem> RepositoryItems { get; } = new List<RepositoryItem>();
+        public List<BaseView> ViewCollection { get; } = new List<BaseView>();
+
+        public void BeginInit() { }
+
+        public void EndInit()
+        {
+            Controls.Clear();
+            MainView.Attach(this, DockStyle.Fill);
+            MainView.Grid.MouseDown += (s, e) => OnMouseDown(e);
+            foreach (GridLevelNode node in LevelTree.Nodes)
+                node.LevelTemplate.Attach(this, DockStyle.Bottom);
+        }
+
+        /// <summary>A DataTable or DataView; each level node shows the rows its relation gives for the focused row.</summary>
+        public object DataSource
+        {
+            get { return dataSource; }
+            set
+            {
+                dataSource = value;
+                BindingSource main = new BindingSource(value, null);
+                MainView.Bind(main);
+                foreach (GridLevelNode node in LevelTree.Nodes)
+                    node.LevelTemplate.Bind(new BindingSource(main, node.RelationName));
+            }
+        }
+    }
+}
+
+namespace DevExpress.XtraGrid.Columns
+{
+    public class OptionsColumn
+    {
+        public bool AllowEdit { get; set; } = true;
+        public bool AllowFocus { get; set; } = true;
+        public bool ReadOnly { get; set; }
+    }
+
+    public class GridColumn : Component
+    {
+        public string Caption { get; set; }
+        public RepositoryItem ColumnEdit { get; set; }
+        public FormatInfo DisplayFormat { get; } = new FormatInfo();
+        public string FieldName { get; set; }
+        public string Name { get; set; }
+        public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
+        public bool Visible { get; set; }
+        public int VisibleIndex { get; set; }
+        public int Width { get; set; }
+    }
+}
+
+namespace DevExpress.XtraGrid.Views.Base
+{
+    public enum ShowButtonModeEnum { Default, ShowForFocusedRow, ShowAlways }
+
+    public class CustomColumnDisplayTextEventArgs : EventArgs
+    {
+        public CustomColumnDisplayTextEventArgs(int rowHandle, GridColumn column, object value, string displayText)
+        {
+            RowHandle = rowHandle;
+            Column = column;
+            Value = value;
+            DisplayText = displayText;
+        }
+        public int RowHandle { get; private set; }
+        public GridColumn Column { get; private set; }
+        public object Value { get; private set; }
+        public string DisplayText { get; set; }
+    }
+
+    public delegate void CustomColumnDisplayTextEventHandler(object sender, CustomColumnDisplayTextEventArgs e);
+
+    public class BaseView : Component, ISupportInitialize
+    {
+        internal DataGridView Grid;
+        public GridControl GridControl { get; set; }
+        public string Name { get; set; }
+        public void BeginInit() { }
+        public void EndInit() { }
+        internal virtual void Attach(GridControl grid, DockStyle dock) { }
+        internal virtual void Bind(BindingSource source) { }
+    }
+
+    public class ColumnView : BaseView
+    {
+        protected BindingSource Source;
+        public List<GridColumn> Columns { get; } = new List<GridColumn>();
+        public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
+
+        public int FocusedRowHandle
+        {
+            get { return Source == null || Source.Count == 0 ? -1 : Source.Position; }
+            set { Source.Position = value; }
+        }
+
+        public object GetRowCellValue(int rowHandle, string fieldName)
+        {
+            return ((DataRowView)Source[rowHandle])[fieldName];
+        }
+
+        protected void OnCellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            GridColumn column = Grid.Columns[e.ColumnIndex].Tag as GridColumn;
+            if (CustomColumnDisplayText == null || column == null || e.RowIndex < 0) return;
+            string text = Convert.ToString(e.Value);
+            CustomColumnDisplayTextEventArgs args = new CustomColumnDisplayTextEventArgs(e.RowIndex, column, e.Value, text);
+            CustomColumnDisplayText(this, args);
+            if (args.DisplayText != text)
+            {
+                e.Value = args.DisplayText;
+                e.FormattingApplied = true;
+            }
+        }
+    }
+}
+
+namespace DevExpress.XtraGrid.Views.Grid
+{
+    public enum DrawFocusRectStyle { None, CellFocus, RowFocus }
+    public enum NewItemRowPosition { None, Top, Bottom }
+
+    public class GridOptionsBehavior
+    {
+        public bool Editable { get; set; } = true;
+    }
+
+    public class GridOptionsView
+    {
+        public NewItemRowPosition NewItemRowPosition { get; set; }
+        public bool ShowAutoFilterRow { get; set; }
+        public bool ShowGroupPanel { get; set; } = true;
+    }
+
+    public class GridView : ColumnView
+    {
+        public DrawFocusRectStyle FocusRectStyle { get; set; }
+        public GridOptionsBehavior OptionsBehavior { get; } = new GridOptionsBehavior();
+        public GridOptionsView OptionsView { get; } = new GridOptionsView();
+        public ShowButtonModeEnum ShowButtonMode { get; set; }
+        public string ViewCaption { get; set; }
+
+        public GridHitInfo CalcHitInfo(Point pt)
+        {
+            DataGridView.HitTestInfo hit = Grid.HitTest(pt.X, pt.Y);
+            return new GridHitInfo(hit.Type == DataGridViewHitTestType.Cell ? hit.RowIndex : -1);
+        }
+
+        public void DeleteRow(int rowHandle)
+        {
+            if (rowHandle >= 0 && rowHandle < Source.Count) Source.RemoveAt(rowHandle);
+        }
+
+        /// <summary>Ends the edit of the focused row, so that its values reach the DataRow.</summary>
+        public void UpdateCurrentRow()
+        {
+            Grid.EndEdit();
+            Source.EndEdit();
+        }
+
+        internal override void Attach(GridControl grid, DockStyle dock)
+        {
+            Grid = new DataGridView { Dock = dock, AllowUserToAddRows = false, AllowUserToDeleteRows = false };
+            if (dock == DockStyle.Bottom) Grid.Height = grid.Height / 3;
+            Grid.CellFormatting += OnCellFormatting;
+            Grid.CellContentClick += OnCellContentClick;
+            grid.Controls.Add(Grid);
+        }
+
+        /// <summary>Columns come from Columns, or from every column of the data source when there are none.</summary>
+        internal override void Bind(BindingSource source)
+        {
+            Source = source;
+            Grid.AutoGenerateColumns = Columns.Count == 0;
+            Grid.Columns.Clear();
+            Grid.ReadOnly = !OptionsBehavior.Editable;
+            Grid.AllowUserToAddRows = OptionsBehavior.Editable && OptionsView.NewItemRowPosition != NewItemRowPosition.None;
+            foreach (GridColumn c in Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex))
+            {
+                DataGridViewColumn column = c.ColumnEdit is RepositoryItemCheckEdit
+                    ? (DataGridViewColumn)new DataGridViewCheckBoxColumn() : new DataGridViewTextBoxColumn();
+                column.DataPropertyName = c.FieldName;
+                column.HeaderText = c.Caption;
+                column.Name = c.Name;
+                column.ReadOnly = c.OptionsColumn.ReadOnly || !c.OptionsColumn.AllowEdit;
+                column.DefaultCellStyle.Format = c.DisplayFormat.FormatString;
+                column.Tag = c;
+                if (c.Width > 0) column.Width = c.Width;
+                Grid.Columns.Add(column);
+            }
+            Grid.DataSource = source;
+        }
+
+        /// <summary>A tick is written to the DataRow at once, then the check column's Click is raised.</summary>
+        private void OnCellContentClick(object sender, DataGridViewCellEventArgs e)
+        {
+            GridColumn column = e.ColumnIndex < 0 ? null : Grid.Columns[e.ColumnIndex].Tag as GridColumn;
+            RepositoryItemCheckEdit check = column == null ? null : column.ColumnEdit as RepositoryItemCheckEdit;
+            if (check == null || e.RowIndex < 0) return;
+            Grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
+            Source.EndEdit();
+            check.RaiseClick(this);
+        }
+    }
+}
+
+namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
+{
+    public class GridHitInfo
+    {
+        public GridHitInfo(int rowHandle) { RowHandle = rowHandle; }
+        public int RowHandle { get; private set; }
+    }
+}

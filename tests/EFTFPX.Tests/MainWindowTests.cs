@@ -1,0 +1,65 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using EFTFPX.MainCenter;
+using Xunit;
+
+namespace EFTFPX.Tests
+{
+    public class MainWindowTests : UiTest
+    {
+        [Theory]
+        [InlineData("EFT", true)]
+        [InlineData("EFTFPX", false)]
+        public void SystemModeChoosesTheMenuItems(string mode, bool eftMode)
+        {
+            Db.Scalar("UPDATE EFTPARA SET SYSTEM_MODE = @p0", mode);
+            Assert.Equal(eftMode, MenuItem("Digital Sign").Available);
+            Assert.Equal(eftMode, MenuItem("Submit Message").Available);
+            Assert.Equal(!eftMode, MenuItem("FSPG  Approval").Available);
+        }
+
+        [Fact]
+        public void ExitApplicationClosesTheWindow()
+        {
+            MenuItem("Exit Application").PerformClick();
+            Assert.True(Main.IsDisposed);
+        }
+
+        [Fact]
+        public void HelpWithoutTheHelpFileSaysSo()
+        {
+            Assert.Equal(new[] { "Cannot file the help file in" }, Answer(() => MenuItem("Help").PerformClick()));
+        }
+
+        [Fact]
+        public void UpdateManagerStartsTheUpdaterOnYesOnly()
+        {
+            string log = Path.Combine(Application.StartupPath, "RAUpdate_MainShell.log");
+            File.Delete(log);
+            Answer(() => MenuItem("Update Manager").PerformClick(), DialogResult.No);
+            Assert.False(Main.IsDisposed);
+            Answer(() => MenuItem("Update Manager").PerformClick(), DialogResult.Yes);
+            Assert.True(Main.IsDisposed);
+            for (int i = 0; i < 100 && !File.Exists(log); i++) Thread.Sleep(100);
+            Assert.Equal("EFTFPX", File.ReadAllText(log).Trim());
+        }
+
+        [Fact]
+        public void DeletePaymentRemovesItAndUnlinksItsItems()
+        {
+            Db.Payment("0000001", "B1", "D", 30m);
+            Db.Payment("0000002", "B1", "D", 5m);
+            Db.Item("J1", "0000001", 10m);
+            Db.Item("J2", "0000001", 20m);
+            Form list = Open("Delete Payment");
+            Assert.Equal(new[] { "Please select one record." }, Answer(() => Click(list, "btnAction")));
+            Tick(Rows(list), "EFT_NO", "0000001");
+            Answer(() => Click(list, "btnAction"), DialogResult.Yes);
+            Assert.Equal(1L, Db.Scalar("SELECT COUNT(*) FROM PAYMENT"));
+            Assert.Equal(0L, Db.Scalar("SELECT COUNT(*) FROM PAYITEM WHERE EFT_NO <> ''"));
+        }
+    }
+}
