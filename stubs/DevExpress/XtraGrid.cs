@@ -54,10 +54,23 @@ namespace DevExpress.XtraGrid
             set
             {
                 dataSource = value;
+                DataView view = value as DataView;
+                string filter = view == null ? null : view.RowFilter;
                 BindingSource main = new BindingSource(value, null);
+                if (view != null) main.Filter = filter; // Mono's BindingSource clears the view's filter
                 MainView.Bind(main);
                 foreach (GridLevelNode node in LevelTree.Nodes)
-                    node.LevelTemplate.Bind(new BindingSource(main, node.RelationName));
+                {
+                    BindingSource detail = new BindingSource();
+                    node.LevelTemplate.Bind(detail);
+                    EventHandler follow = (s, e) =>
+                    {
+                        DataRowView current = main.Current as DataRowView;
+                        detail.DataSource = current == null ? null : current.CreateChildView(node.RelationName);
+                    };
+                    main.CurrentChanged += follow;
+                    follow(this, EventArgs.Empty);
+                }
             }
         }
     }
@@ -200,6 +213,10 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (dock == DockStyle.Bottom) Grid.Height = grid.Height / 3;
             Grid.CellFormatting += OnCellFormatting;
             Grid.CellContentClick += OnCellContentClick;
+            Grid.CurrentCellChanged += (s, e) =>
+            {
+                if (Grid.CurrentCell != null) Source.Position = Grid.CurrentCell.RowIndex;
+            };
             grid.Controls.Add(Grid);
         }
 

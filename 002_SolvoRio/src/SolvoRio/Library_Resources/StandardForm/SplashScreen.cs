@@ -21,5 +21,22 @@ namespace SolvoRio.Library_Resources.StandardForm
             base.StartPosition = FormStartPosition.CenterScreen;
             base.TopMost = true;
         }
+
+        /// <summary>
+        /// Runs the splash's own message loop on the calling thread. Unlike a modal dialog, it
+        /// disables no other window, and the splash closes when that thread is aborted.
+        /// </summary>
+        public new DialogResult ShowDialog()
+        {
+            try
+            {
+                Application.Run(this);
+            }
+            finally
+            {
+                base.Dispose();
+            }
+            return DialogResult.None;
+        }
     }
 }
