@@ -10,7 +10,7 @@ start_db 3307 "$data"
 # The runner is run from beside the program, where the program finds its updater.
 bin=tests/EFTFPX.Tests/bin/Debug
 cp "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/xunit.* "$bin"/
-MONO_IOMAP=all xvfb-run -a -s "-screen 0 1280x1024x24" mono "$bin"/xunit.console.exe "$bin"/EFTFPX.Tests.dll \
+MONO_IOMAP=all timeout 1200 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$bin"/xunit.console.exe "$bin"/EFTFPX.Tests.dll \
   -parallel none -noshadow -xml "$data/results.xml" "$@"
 rc=$?
 kill "$(cat "$data/mysqld.pid")" 2>/dev/null

@@ -44,7 +44,10 @@ namespace DevExpress.XtraGrid
             MainView.Attach(this, DockStyle.Fill);
             MainView.Grid.MouseDown += (s, e) => OnMouseDown(e);
             foreach (GridLevelNode node in LevelTree.Nodes)
+            {
                 node.LevelTemplate.Attach(this, DockStyle.Bottom);
+                MainView.Grid.CurrentCellChanged += (s, e) => ShowDetail(node);
+            }
         }
 
         /// <summary>A DataTable or DataView; each level node shows the rows its relation gives for the focused row.</summary>
@@ -54,24 +57,17 @@ namespace DevExpress.XtraGrid
             set
             {
                 dataSource = value;
-                DataView view = value as DataView;
-                string filter = view == null ? null : view.RowFilter;
-                BindingSource main = new BindingSource(value, null);
-                if (view != null) main.Filter = filter; // Mono's BindingSource clears the view's filter
-                MainView.Bind(main);
+                MainView.Bind(value);
                 foreach (GridLevelNode node in LevelTree.Nodes)
-                {
-                    BindingSource detail = new BindingSource();
-                    node.LevelTemplate.Bind(detail);
-                    EventHandler follow = (s, e) =>
-                    {
-                        DataRowView current = main.Current as DataRowView;
-                        detail.DataSource = current == null ? null : current.CreateChildView(node.RelationName);
-                    };
-                    main.CurrentChanged += follow;
-                    follow(this, EventArgs.Empty);
-                }
+                    ShowDetail(node);
             }
+        }
+
+        private void ShowDetail(GridLevelNode node)
+        {
+            ColumnView main = (ColumnView)MainView;
+            DataRowView current = main.FocusedRowHandle < 0 ? null : main.Manager.Current as DataRowView;
+            node.LevelTemplate.Bind(current == null ? null : current.CreateChildView(node.RelationName));
         }
     }
 }
@@ -128,24 +124,27 @@ namespace DevExpress.XtraGrid.Views.Base
         public void BeginInit() { }
         public void EndInit() { }
         internal virtual void Attach(GridControl grid, DockStyle dock) { }
-        internal virtual void Bind(BindingSource source) { }
+        internal virtual void Bind(object list) { }
     }
 
     public class ColumnView : BaseView
     {
-        protected BindingSource Source;
+        internal CurrencyManager Manager
+        {
+            get { return Grid.DataSource == null ? null : (CurrencyManager)Grid.BindingContext[Grid.DataSource]; }
+        }
         public List<GridColumn> Columns { get; } = new List<GridColumn>();
         public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
 
         public int FocusedRowHandle
         {
-            get { return Source == null || Source.Count == 0 ? -1 : Source.Position; }
-            set { Source.Position = value; }
+            get { return Manager == null || Manager.Count == 0 ? -1 : Manager.Position; }
+            set { Manager.Position = value; }
         }
 
         public object GetRowCellValue(int rowHandle, string fieldName)
         {
-            return ((DataRowView)Source[rowHandle])[fieldName];
+            return ((DataRowView)Manager.List[rowHandle])[fieldName];
         }
 
         protected void OnCellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
@@ -197,14 +196,25 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public void DeleteRow(int rowHandle)
         {
-            if (rowHandle >= 0 && rowHandle < Source.Count) Source.RemoveAt(rowHandle);
+            if (rowHandle >= 0 && rowHandle < Manager.Count) ((DataRowView)Manager.List[rowHandle]).Row.Delete();
         }
 
-        /// <summary>Ends the edit of the focused row, so that its values reach the DataRow.</summary>
+        /// <summary>
+        /// Ends the edit of the focused row, so that its values reach the DataRow. New rows left
+        /// empty are dropped, so the empty new row at the bottom is never added.
+        /// </summary>
         public void UpdateCurrentRow()
         {
             Grid.EndEdit();
-            Source.EndEdit();
+            Manager.EndCurrentEdit();
+            foreach (DataRowView pending in Manager.List.OfType<DataRowView>().Where(r => r.IsNew).ToList())
+                pending.EndEdit();
+            DataTable table = ((DataView)Manager.List).Table;
+            foreach (DataRow row in table.Select(null, null, DataViewRowState.Added))
+            {
+                if (table.Columns.Cast<DataColumn>().All(c => Equals(row[c], c.DefaultValue)))
+                    row.Delete();
+            }
         }
 
         internal override void Attach(GridControl grid, DockStyle dock)
@@ -213,21 +223,18 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (dock == DockStyle.Bottom) Grid.Height = grid.Height / 3;
             Grid.CellFormatting += OnCellFormatting;
             Grid.CellContentClick += OnCellContentClick;
-            Grid.CurrentCellChanged += (s, e) =>
-            {
-                if (Grid.CurrentCell != null) Source.Position = Grid.CurrentCell.RowIndex;
-            };
             grid.Controls.Add(Grid);
         }
 
         /// <summary>Columns come from Columns, or from every column of the data source when there are none.</summary>
-        internal override void Bind(BindingSource source)
+        internal override void Bind(object list)
         {
-            Source = source;
             Grid.AutoGenerateColumns = Columns.Count == 0;
             Grid.Columns.Clear();
             Grid.ReadOnly = !OptionsBehavior.Editable;
             Grid.AllowUserToAddRows = OptionsBehavior.Editable && OptionsView.NewItemRowPosition != NewItemRowPosition.None;
+            // Mono's grid loses the first keys typed into a new row unless its cells edit on entering.
+            Grid.EditMode = Grid.AllowUserToAddRows ? DataGridViewEditMode.EditOnEnter : DataGridViewEditMode.EditOnKeystrokeOrF2;
             foreach (GridColumn c in Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex))
             {
                 DataGridViewColumn column = c.ColumnEdit is RepositoryItemCheckEdit
@@ -241,7 +248,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 if (c.Width > 0) column.Width = c.Width;
                 Grid.Columns.Add(column);
             }
-            Grid.DataSource = source;
+            Grid.DataSource = list;
         }
 
         /// <summary>A tick is written to the DataRow at once, then the check column's Click is raised.</summary>
@@ -251,7 +258,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             RepositoryItemCheckEdit check = column == null ? null : column.ColumnEdit as RepositoryItemCheckEdit;
             if (check == null || e.RowIndex < 0) return;
             Grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
-            Source.EndEdit();
+            Manager.EndCurrentEdit();
             check.RaiseClick(this);
         }
     }

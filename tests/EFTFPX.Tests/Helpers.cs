@@ -4,6 +4,7 @@ using System.Configuration;
 using System.Data;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using EFTFPX.MainCenter;
 using MySqlConnector;
@@ -114,6 +115,31 @@ namespace EFTFPX.Tests
         {
             MenuItem(caption).PerformClick();
             return Main.ActiveMdiChild;
+        }
+
+        /// <summary>
+        /// Clicks the menu item and runs act on the form it opens: a dialog, closed afterwards, or
+        /// else the form it opened in the main window.
+        /// </summary>
+        protected void Use(string caption, Action<Form> act)
+        {
+            bool done = false;
+            ExceptionDispatchInfo error = null;
+            using (var timer = new Timer { Interval = 20 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.GetType() != MessageBoxForm);
+                    if (dialog == null || done) return;
+                    done = true;
+                    try { act(dialog); } catch (Exception ex) { error = ExceptionDispatchInfo.Capture(ex); }
+                    dialog.Close();
+                };
+                timer.Start();
+                MenuItem(caption).PerformClick();
+            }
+            if (!done) act(Main.ActiveMdiChild);
+            if (error != null) error.Throw();
         }
 
         protected static void Click(Form form, string button)

@@ -1,0 +1,78 @@
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace EFTFPX.Tests
+{
+    public class TableTests : UiTest
+    {
+        private static void Save(Form form)
+        {
+            Assert.Equal(new[] { "The records are saved." }, Answer(() => Click(form, "btnSave")));
+        }
+
+        [Theory]
+        [InlineData("Receiver", "RECEIVER", "REC_NAME", false)]
+        [InlineData("Bank Code", "BANK", "BANK_NAME", false)]
+        [InlineData("Bank Account", "BANKACCOUNT", "ACC_NAME", false)]
+        [InlineData("Company Profile", "COMPANY", "COMP_NAME", false)]
+        [InlineData("EFT Serial No", "PRODUCT", "SERIAL_NO", true)]
+        [InlineData("Application Setting", "EFTPARA", "FPX_URL", true)]
+        [InlineData("Bizlink Setting", "BIZLINK", "OUT_DIR", true)]
+        [InlineData("Cargo Declare Setting", "CDSPARA", "CDS_DB", true)]
+        public void TableFormSavesItsRows(string caption, string table, string column, bool applicationRow)
+        {
+            string db = table == "EFTPARA" ? "eftfpx." : "efttable.";
+            string key = Db.Scalar("SELECT COLUMN_NAME FROM information_schema.COLUMNS WHERE TABLE_NAME = @p0 AND COLUMN_KEY = 'PRI'", table).ToString();
+            Use(caption, form =>
+            {
+                DataTable rows = Rows(form, "gridTable");
+                if (applicationRow)
+                {
+                    DataRow row = rows.Rows.Count > 0 ? rows.Rows[0] : rows.Rows.Add();
+                    row[column] = "first";
+                    Save(form);
+                    row[column] = "second";
+                    Save(form);
+                    Assert.Equal("second", Db.Scalar("SELECT " + column + " FROM " + db + table + " WHERE " + key + " = 'EFTFPX'"));
+                    return;
+                }
+                rows.Rows.Add()[key] = "K1";
+                rows.Rows.Add()[key] = "K2";
+                Save(form);
+                Assert.Equal(2L, Db.Scalar("SELECT COUNT(*) FROM " + db + table));
+                rows.Rows[0][column] = "changed";
+                var grid = form.Controls.Find("gridTable", true)[0].Controls.OfType<DataGridView>().Single();
+                ((CurrencyManager)grid.BindingContext[grid.DataSource]).Position = 1;
+                Click(form, "btnDelete");
+                Save(form);
+                Assert.Equal("K1 changed", Db.Scalar("SELECT GROUP_CONCAT(" + key + ", ' ', " + column + ") FROM " + db + table));
+            });
+        }
+
+        [Fact]
+        public void RowWithoutKeyIsRefusedWithAMessage()
+        {
+            Form form = Open("Bank Code");
+            Rows(form, "gridTable").Rows.Add()["BANK_NAME"] = "No code";
+            string message = Answer(() => Click(form, "btnSave")).Single();
+            Assert.Contains("BANK", message);
+            Assert.Equal(0L, Db.Scalar("SELECT COUNT(*) FROM efttable.BANK"));
+        }
+
+        [Fact]
+        public void DataSynchronizationBringsBackADroppedTable()
+        {
+            Db.Scalar("INSERT INTO efttable.RECEIVER VALUES ('R1', 'Customs'); DROP TABLE efttable.BANK");
+            Use("Data Synchronization", form =>
+            {
+                Click(form, "btnSync");
+                var lines = ((ListBox)form.Controls.Find("lstStatements", true)[0]).Items.Cast<string>().ToList();
+                Assert.Equal(12, lines.Count(l => l.StartsWith("OK")));
+            });
+            Assert.Equal(0L, Db.Scalar("SELECT COUNT(*) FROM efttable.BANK"));
+            Assert.Equal(1L, Db.Scalar("SELECT COUNT(*) FROM efttable.RECEIVER"));
+        }
+    }
+}
