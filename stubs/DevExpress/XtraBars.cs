@@ -132,6 +132,13 @@ namespace DevExpress.XtraBars.Ribbon
         public RibbonStatusBar StatusBar { get; set; }
         public RibbonPageGroup Toolbar { get; } = new RibbonPageGroup();
 
+        /// <summary>Only the width is taken: the menu bar keeps its own height, not the ribbon's.</summary>
+        public new Size Size
+        {
+            get { return base.Size; }
+            set { Width = value.Width; }
+        }
+
         public void BeginInit() { }
 
         /// <summary>Builds the menu: the application menu first, then a menu a page with a submenu a group.</summary>
@@ -155,7 +162,6 @@ namespace DevExpress.XtraBars.Ribbon
                 }
                 base.Items.Add(pageMenu);
             }
-            Height = PreferredSize.Height;
         }
     }
 
