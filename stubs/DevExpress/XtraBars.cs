@@ -13,11 +13,7 @@ namespace DevExpress.XtraBars
 {
     public enum BarItemVisibility { Always, Never }
 
-    public class ItemClickEventArgs : EventArgs
-    {
-        public ItemClickEventArgs(BarItem item) { Item = item; }
-        public BarItem Item { get; private set; }
-    }
+    public class ItemClickEventArgs : EventArgs { }
 
     public delegate void ItemClickEventHandler(object sender, ItemClickEventArgs e);
 
@@ -49,7 +45,7 @@ namespace DevExpress.XtraBars
             ToolStripMenuItem m = new ToolStripMenuItem(Caption, Glyph ?? LargeGlyph);
             m.Name = Name;
             m.Available = visibility != BarItemVisibility.Never;
-            m.Click += (s, e) => { if (ItemClick != null) ItemClick(this, new ItemClickEventArgs(this)); };
+            m.Click += (s, e) => { if (ItemClick != null) ItemClick(this, new ItemClickEventArgs()); };
             menuItems.Add(m);
             return m;
         }

@@ -139,7 +139,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public int FocusedRowHandle
         {
             get { return Manager == null || Manager.Count == 0 ? -1 : Manager.Position; }
-            set { Manager.Position = value; }
         }
 
         public object GetRowCellValue(int rowHandle, string fieldName)
