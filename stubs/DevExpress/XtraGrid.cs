@@ -181,6 +181,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public class GridView : ColumnView
     {
+        private DataView NewItemView;
         public DrawFocusRectStyle FocusRectStyle { get; set; }
         public GridOptionsBehavior OptionsBehavior { get; } = new GridOptionsBehavior();
         public GridOptionsView OptionsView { get; } = new GridOptionsView();
@@ -195,25 +196,44 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public void DeleteRow(int rowHandle)
         {
+            Grid.EndEdit();
             if (rowHandle >= 0 && rowHandle < Manager.Count) ((DataRowView)Manager.List[rowHandle]).Row.Delete();
         }
 
         /// <summary>
-        /// Ends the edit of the focused row, so that its values reach the DataRow. New rows left
-        /// empty are dropped, so the empty new row at the bottom is never added.
+        /// Ends the edit of the focused row, so that its values reach the DataRow, and drops the
+        /// new rows left empty, so the empty new row at the bottom is never saved.
         /// </summary>
         public void UpdateCurrentRow()
         {
             Grid.EndEdit();
             Manager.EndCurrentEdit();
-            foreach (DataRowView pending in Manager.List.OfType<DataRowView>().Where(r => r.IsNew).ToList())
-                pending.EndEdit();
-            DataTable table = ((DataView)Manager.List).Table;
-            foreach (DataRow row in table.Select(null, null, DataViewRowState.Added))
+            foreach (DataRow row in ((DataView)Manager.List).Table.Select(null, null, DataViewRowState.Added))
             {
-                if (table.Columns.Cast<DataColumn>().All(c => Equals(row[c], c.DefaultValue)))
+                if (IsEmptyNewRow(row))
                     row.Delete();
             }
+        }
+
+        private bool HasNewItemRow
+        {
+            get { return OptionsBehavior.Editable && OptionsView.NewItemRowPosition != NewItemRowPosition.None; }
+        }
+
+        private static bool IsEmptyNewRow(DataRow row)
+        {
+            return row.RowState == DataRowState.Added && row.Table.Columns.Cast<DataColumn>().All(c => Equals(row[c], c.DefaultValue));
+        }
+
+        /// <summary>
+        /// Mono's grid loses, spoils or hangs on its own new row over a DataView, so the new item row
+        /// is an empty DataRow of the table instead, added again once the view has none.
+        /// </summary>
+        private void KeepNewItemRow(object sender, EventArgs e)
+        {
+            if (NewItemView.Cast<DataRowView>().Any(r => IsEmptyNewRow(r.Row))) return;
+            if (e == null) NewItemView.Table.Rows.Add(NewItemView.Table.NewRow());
+            else Grid.BeginInvoke((Action)(() => KeepNewItemRow(this, null)));
         }
 
         internal override void Attach(GridControl grid, DockStyle dock)
@@ -222,6 +242,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (dock == DockStyle.Bottom) Grid.Height = grid.Height / 3;
             Grid.CellFormatting += OnCellFormatting;
             Grid.CellContentClick += OnCellContentClick;
+            // Mono's grid fails when a row of a sorted view moves while it is edited, so these columns do not sort.
+            Grid.ColumnAdded += (s, e) => { if (HasNewItemRow) e.Column.SortMode = DataGridViewColumnSortMode.NotSortable; };
             grid.Controls.Add(Grid);
         }
 
@@ -231,9 +253,13 @@ namespace DevExpress.XtraGrid.Views.Grid
             Grid.AutoGenerateColumns = Columns.Count == 0;
             Grid.Columns.Clear();
             Grid.ReadOnly = !OptionsBehavior.Editable;
-            Grid.AllowUserToAddRows = OptionsBehavior.Editable && OptionsView.NewItemRowPosition != NewItemRowPosition.None;
-            // Mono's grid loses the first keys typed into a new row unless its cells edit on entering.
-            Grid.EditMode = Grid.AllowUserToAddRows ? DataGridViewEditMode.EditOnEnter : DataGridViewEditMode.EditOnKeystrokeOrF2;
+            NewItemView = HasNewItemRow ? list as DataView : null;
+            if (NewItemView != null)
+            {
+                KeepNewItemRow(this, null);
+                NewItemView.ListChanged += KeepNewItemRow;
+                NewItemView.Table.ColumnChanged += KeepNewItemRow;
+            }
             foreach (GridColumn c in Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex))
             {
                 DataGridViewColumn column = c.ColumnEdit is RepositoryItemCheckEdit

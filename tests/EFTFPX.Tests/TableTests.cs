@@ -1,5 +1,6 @@
 using System.Data;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -49,6 +50,44 @@ namespace EFTFPX.Tests
                 Save(form);
                 Assert.Equal("K1 changed", Db.Scalar("SELECT GROUP_CONCAT(" + key + ", ' ', " + column + ") FROM " + db + table));
             });
+        }
+
+        /// <summary>Types each text into the grid's current cell, and presses each key, as the keyboard does.</summary>
+        private static void Type(DataGridView grid, params object[] input)
+        {
+            MethodInfo press = typeof(DataGridView).GetMethod("ProcessDialogKey", BindingFlags.NonPublic | BindingFlags.Instance);
+            foreach (object x in input)
+            {
+                if (x is Keys)
+                    press.Invoke(grid, new[] { x });
+                else
+                {
+                    grid.BeginEdit(true);
+                    grid.EditingControl.Text = (string)x;
+                }
+                Application.DoEvents();
+            }
+        }
+
+        [Fact]
+        public void TableFormKeepsWhatIsTypedIntoItsGrid()
+        {
+            Db.Scalar("INSERT INTO efttable.BANK VALUES ('BOC', 'Bank of China'), ('HSBC', 'HSBC Ltd')");
+            Form form = Open("Bank Code");
+            var grid = form.Controls.Find("gridTable", true)[0].Controls.OfType<DataGridView>().Single();
+            foreach (string bank in new[] { "SCB", "MBB", "AMB" })
+            {
+                grid.CurrentCell = grid[0, grid.RowCount - 1];
+                Type(grid, bank, Keys.Tab, bank + " Bank", Keys.Enter);
+            }
+            grid.CurrentCell = grid[1, 1];
+            Type(grid, "HSBC Ltd Changed", Keys.Enter);
+            grid.CurrentCell = grid[0, 2];
+            Click(form, "btnDelete");
+            Save(form);
+            Save(form);
+            Assert.Equal("AMB AMB Bank,BOC Bank of China,HSBC HSBC Ltd Changed,MBB MBB Bank",
+                Db.Scalar("SELECT GROUP_CONCAT(BANK, ' ', BANK_NAME ORDER BY BANK) FROM efttable.BANK"));
         }
 
         [Fact]
