@@ -282,7 +282,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             GridColumn column = e.ColumnIndex < 0 ? null : Grid.Columns[e.ColumnIndex].Tag as GridColumn;
             RepositoryItemCheckEdit check = column == null ? null : column.ColumnEdit as RepositoryItemCheckEdit;
             if (check == null || e.RowIndex < 0) return;
-            Grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
+            Grid.EndEdit();
             Manager.EndCurrentEdit();
             check.RaiseClick(this);
         }

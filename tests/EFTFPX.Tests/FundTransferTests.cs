@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Windows.Forms;
 using Xunit;
 
@@ -63,6 +64,9 @@ namespace EFTFPX.Tests
             Answer(() => Click(entry, "btnSave"));
             Assert.Equal(10m, Db.Scalar("SELECT AMOUNT FROM PAYMENT WHERE EFT_NO = '0000007' AND VALUE_DATE = '2026-12-24'"));
             Assert.Equal("", Db.Scalar("SELECT EFT_NO FROM PAYITEM WHERE JOB_NO = 'J2'"));
+            DataRow shown = Rows(list).Rows[0];
+            Assert.Equal(new object[] { 10m, new DateTime(2026, 12, 24) }, new[] { shown["AMOUNT"], shown["VALUE_DATE"] });
+            Assert.Single(shown.GetChildRows("Level1"));
         }
 
         [Fact]
@@ -85,11 +89,12 @@ namespace EFTFPX.Tests
         {
             Db.Declaration("J1", 100m, "20");
             Db.Declaration("J3", 9m, "10");
+            Db.Scalar("INSERT INTO cds.DECLARATION (JOB_NO, STATUS) VALUES ('J4', '00')");
             Form list = Open("Job Pending Duty (00, 10, Error)");
-            Tick(Rows(list), "JOB_NO", "J3");
-            Assert.Equal(1, Rows(list).Rows.Count);
+            Tick(Rows(list), "JOB_NO", "J3", "J4");
+            Assert.Equal(2, Rows(list).Rows.Count);
             Click(list, "btnAction");
-            Assert.Equal(9m, Db.Scalar("SELECT AMOUNT FROM PAYITEM WHERE JOB_NO = 'J3'"));
+            Assert.Equal("9.00 0.00", Db.Scalar("SELECT GROUP_CONCAT(AMOUNT ORDER BY JOB_NO SEPARATOR ' ') FROM PAYITEM"));
         }
 
         [Fact]

@@ -154,6 +154,21 @@ namespace EFTFPX.Tests
             return source as DataTable ?? ((DataView)source).Table;
         }
 
+        /// <summary>The grid that shows the rows of the form's grid control.</summary>
+        protected static DataGridView Grid(Form form, string grid = "gridListing")
+        {
+            return form.Controls.Find(grid, true)[0].Controls.OfType<DataGridView>().First();
+        }
+
+        /// <summary>Clicks the tick box in the first column of the row, as the mouse does.</summary>
+        protected static void ClickTick(Form form, int row)
+        {
+            DataGridView grid = Grid(form);
+            grid.CurrentCell = grid[0, row];
+            typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, row) });
+        }
+
         protected static void Tick(DataTable rows, string column, params string[] keys)
         {
             foreach (DataRow dr in rows.Rows)

@@ -50,16 +50,18 @@ namespace EFTFPX.Tests
         [Fact]
         public void DeletePaymentRemovesItAndUnlinksItsItems()
         {
-            Db.Payment("0000001", "B1", "D", 30m);
-            Db.Payment("0000002", "B1", "D", 5m);
-            Db.Item("J1", "0000001", 10m);
-            Db.Item("J2", "0000001", 20m);
+            Db.Payment("0000001", "B1", "D", 5m);
+            Db.Payment("0000002", "B1", "D", 30m);
+            Db.Item("J1", "0000002", 10m);
+            Db.Item("J2", "0000002", 20m);
             Form list = Open("Delete Payment");
             Assert.Equal(new[] { "Please select one record." }, Answer(() => Click(list, "btnAction")));
-            Tick(Rows(list), "EFT_NO", "0000001");
+            ClickTick(list, 1);
             Answer(() => Click(list, "btnAction"), DialogResult.Yes);
             Assert.Equal(1L, Db.Scalar("SELECT COUNT(*) FROM PAYMENT"));
             Assert.Equal(0L, Db.Scalar("SELECT COUNT(*) FROM PAYITEM WHERE EFT_NO <> ''"));
+            ClickTick(list, 0);
+            Assert.Equal(true, Rows(list).Rows[0]["SELECT"]);
         }
     }
 }

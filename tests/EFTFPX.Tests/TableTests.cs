@@ -44,7 +44,7 @@ namespace EFTFPX.Tests
                 Save(form);
                 Assert.Equal(2L, Db.Scalar("SELECT COUNT(*) FROM " + db + table));
                 rows.Rows[0][column] = "changed";
-                var grid = form.Controls.Find("gridTable", true)[0].Controls.OfType<DataGridView>().Single();
+                var grid = Grid(form, "gridTable");
                 ((CurrencyManager)grid.BindingContext[grid.DataSource]).Position = 1;
                 Click(form, "btnDelete");
                 Save(form);
@@ -74,7 +74,7 @@ namespace EFTFPX.Tests
         {
             Db.Scalar("INSERT INTO efttable.BANK VALUES ('BOC', 'Bank of China'), ('HSBC', 'HSBC Ltd')");
             Form form = Open("Bank Code");
-            var grid = form.Controls.Find("gridTable", true)[0].Controls.OfType<DataGridView>().Single();
+            var grid = Grid(form, "gridTable");
             foreach (string bank in new[] { "SCB", "MBB", "AMB" })
             {
                 grid.CurrentCell = grid[0, grid.RowCount - 1];

@@ -1,5 +1,7 @@
+using System;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace SolvoRio.Library_Resources
@@ -45,12 +47,18 @@ namespace SolvoRio.Library_Resources
         }
 
         /// <summary>
-        /// Shows the form beside its owner, as another child of the owner's MDI parent.
+        /// Shows the form beside its owner, as another child of the owner's MDI parent. Mono does not
+        /// activate the owner again when the form closes, so the owner's Activated is raised then.
         /// </summary>
         public static void OpenSecondForm(ref Form form, string sTitle, Form owner)
         {
             form.MdiParent = owner.MdiParent;
             form.Text = sTitle;
+            form.FormClosed += (s, e) =>
+            {
+                if (!owner.IsDisposed)
+                    typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, new object[] { EventArgs.Empty });
+            };
             form.Show();
         }
     }

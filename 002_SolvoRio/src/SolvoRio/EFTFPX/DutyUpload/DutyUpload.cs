@@ -41,9 +41,9 @@ namespace SolvoRio.EFTFPX.DutyUpload
                 PayItemFields.Decl_Type = dr["TYPE"].ToString();
                 PayItemFields.Consignee = dr["CONSIGNEE"].ToString();
                 PayItemFields.Cons_Name = dr["CONS_NAME"].ToString();
-                PayItemFields.Amount = Convert.ToDouble(dr["DUTY"]);
+                PayItemFields.Amount = dr.IsNull("DUTY") ? 0 : Convert.ToDouble(dr["DUTY"]);
                 PayItemFields.Reg_No = dr["REG_NO"].ToString();
-                PayItemFields.Reg_Date = Convert.ToDateTime(dr["REG_DATE"]);
+                PayItemFields.Reg_Date = dr.IsNull("REG_DATE") ? DateTime.MinValue : Convert.ToDateTime(dr["REG_DATE"]);
                 PayItemFields.Branch = GlobalParameter.BranchID;
                 if (!this.Payment_Access.SavePayItem(EFTTableName.PayItem, this.NewPayItem, ref ds))
                     return;

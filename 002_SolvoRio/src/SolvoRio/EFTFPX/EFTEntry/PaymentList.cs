@@ -205,6 +205,7 @@ namespace SolvoRio.EFTFPX.EFTEntry
                     {
                         return;
                     }
+                    this.mPointer[0] = 0;
                 }
             }
             else
@@ -239,6 +240,7 @@ namespace SolvoRio.EFTFPX.EFTEntry
 
         private void frmPaymentList_Activated(object sender, EventArgs e)
         {
+            this.Load_PaymentRecord();
         }
 
         private void frmPaymentList_Load(object sender, EventArgs e)
@@ -543,6 +545,7 @@ namespace SolvoRio.EFTFPX.EFTEntry
                         this.EFTDataset.Tables[EFTTableName.Payment].Columns.Add("SELECT", typeof(bool));
                     }
                     this.gridListing.DataSource = this.EFTDataset.Tables[EFTTableName.Payment];
+                    this.mPointer[0] = 0;
 
                 }
             }
