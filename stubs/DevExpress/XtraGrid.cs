@@ -47,6 +47,7 @@ namespace DevExpress.XtraGrid
             {
                 node.LevelTemplate.Attach(this, DockStyle.Bottom);
                 MainView.Grid.CurrentCellChanged += (s, e) => ShowDetail(node);
+                MainView.Grid.RowsRemoved += (s, e) => ShowDetail(node);
             }
         }
 
@@ -242,6 +243,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (dock == DockStyle.Bottom) Grid.Height = grid.Height / 3;
             Grid.CellFormatting += OnCellFormatting;
             Grid.CellContentClick += OnCellContentClick;
+            // Mono's grid focuses the row that moves up into a removed row's place, but leaves the position on the row below it.
+            Grid.RowsRemoved += (s, e) => { if (Grid.CurrentRow != null) Manager.Position = Grid.CurrentRow.Index; };
             // Mono's grid fails when a row of a sorted view moves while it is edited, so these columns do not sort.
             Grid.ColumnAdded += (s, e) => { if (HasNewItemRow) e.Column.SortMode = DataGridViewColumnSortMode.NotSortable; };
             grid.Controls.Add(Grid);

@@ -91,6 +91,30 @@ namespace EFTFPX.Tests
         }
 
         [Fact]
+        public void DeleteRemovesTheFocusedRowEachTime()
+        {
+            Db.Scalar("INSERT INTO efttable.RECEIVER VALUES ('RX01', 'One'), ('RX02', 'Two'), ('RX03', 'Three'), ('RX04', 'Four')");
+            Form form = Open("Receiver");
+            var grid = Grid(form, "gridTable");
+            grid.CurrentCell = grid[1, 0];
+            for (int i = 0; i < 3; i++) Click(form, "btnDelete");
+            Save(form);
+            Assert.Equal("RX04", Db.Scalar("SELECT GROUP_CONCAT(RECEIVER) FROM efttable.RECEIVER"));
+        }
+
+        [Fact]
+        public void ApplicationIdCannotBeEditedInItsOwnSettings()
+        {
+            Db.Scalar("INSERT INTO efttable.PRODUCT VALUES ('EFTFPX', 'S1')");
+            Use("EFT Serial No", form =>
+            {
+                var grid = Grid(form, "gridTable");
+                grid.CurrentCell = grid[grid.Columns.Cast<DataGridViewColumn>().Single(c => c.DataPropertyName == "APPL_ID").Index, 0];
+                Assert.False(grid.BeginEdit(true));
+            });
+        }
+
+        [Fact]
         public void RowWithoutKeyIsRefusedWithAMessage()
         {
             Form form = Open("Bank Code");

@@ -11,7 +11,7 @@ namespace SolvoRio.Library_Resources.StandardForm
 
     /// <summary>
     /// Edits one whole table: new rows at the bottom, Delete, Save and Exit. Given an application
-    /// id, it shows only that APPL_ID's rows and gives new rows that id.
+    /// id, it shows only that APPL_ID's rows, gives new rows that id and does not let it be changed.
     /// </summary>
     public class TableForm : Form
     {
@@ -57,6 +57,7 @@ namespace SolvoRio.Library_Resources.StandardForm
             {
                 view.RowFilter = "APPL_ID = '" + sApplID.Replace("'", "''") + "'";
                 this.TableDataset.Tables[sTable].Columns["APPL_ID"].DefaultValue = sApplID;
+                this.TableDataset.Tables[sTable].Columns["APPL_ID"].ReadOnly = true;
             }
             this.gridTable.DataSource = view;
             return true;
