@@ -63,5 +63,23 @@ namespace EFTFPX.Tests
             ClickTick(list, 0);
             Assert.Equal(true, Rows(list).Rows[0]["SELECT"]);
         }
+
+        [Fact]
+        public void PaymentListIsReloadedWhenItComesBackAndShowsTheFocusedItems()
+        {
+            foreach (string eftNo in new[] { "0000001", "0000004", "0000005" })
+            {
+                Db.Payment(eftNo, "B1", "D", 5m);
+                Db.Item("J" + eftNo, eftNo, 5m);
+            }
+            Form older = Open("Delete Payment");
+            Form newer = Open("Delete Payment");
+            ClickTick(newer, 1);
+            Answer(() => Click(newer, "btnAction"), DialogResult.Yes);
+            DataGridView items = Grid(newer).Parent.Controls.OfType<DataGridView>().Last();
+            Assert.Equal("J0000005", items.Rows[0].Cells[1].Value);
+            Click(newer, "btnExit");
+            Assert.Equal(2, Rows(older).Rows.Count);
+        }
     }
 }

@@ -30,7 +30,7 @@ namespace SolvoRio.Library_Resources
             form.MdiParent = parent;
             form.Text = sTitle;
             form.WindowState = FormWindowState.Maximized;
-            form.Show();
+            Show(form);
         }
 
         /// <summary>
@@ -43,23 +43,45 @@ namespace SolvoRio.Library_Resources
             form.StartPosition = FormStartPosition.Manual;
             form.Location = Point.Empty;
             form.Height = parent.Controls.OfType<MdiClient>().First().ClientSize.Height;
-            form.Show();
+            Show(form);
         }
 
         /// <summary>
-        /// Shows the form beside its owner, as another child of the owner's MDI parent. Mono does not
-        /// activate the owner again when the form closes, so the owner's Activated is raised then.
+        /// Shows the form beside its owner, as another child of the owner's MDI parent.
         /// </summary>
         public static void OpenSecondForm(ref Form form, string sTitle, Form owner)
         {
             form.MdiParent = owner.MdiParent;
             form.Text = sTitle;
+            Show(form);
+        }
+
+        /// <summary>
+        /// Shows an MDI child. Mono raises a child's Activated again only after its Deactivate, which
+        /// it does not raise when another child comes in front of it, and not always when the child in
+        /// front closes. So a child that is activated deactivates the others, and a child that closes
+        /// activates the one that comes to the front; Mono raises each event once.
+        /// </summary>
+        private static void Show(Form form)
+        {
+            Form parent = form.MdiParent;
+            form.Activated += (s, e) =>
+            {
+                foreach (Form other in parent.MdiChildren.Where(f => f != form))
+                    CallWindowManager(other, "RaiseDeactivate");
+            };
             form.FormClosed += (s, e) =>
             {
-                if (!owner.IsDisposed)
-                    typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, new object[] { EventArgs.Empty });
+                if (parent.ActiveMdiChild != null)
+                    CallWindowManager(parent.ActiveMdiChild, "RaiseActivated");
             };
             form.Show();
+        }
+
+        private static void CallWindowManager(Form child, string method)
+        {
+            object manager = typeof(Form).GetField("window_manager", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(child);
+            manager.GetType().GetMethod(method).Invoke(manager, null);
         }
     }
 }
