@@ -67,7 +67,7 @@ namespace EFTFPX.Tests
         [Fact]
         public void PaymentListIsReloadedWhenItComesBackAndShowsTheFocusedItems()
         {
-            foreach (string eftNo in new[] { "0000001", "0000004", "0000005" })
+            foreach (string eftNo in new[] { "0000001", "0000004", "0000005", "0000006" })
             {
                 Db.Payment(eftNo, "B1", "D", 5m);
                 Db.Item("J" + eftNo, eftNo, 5m);
@@ -79,7 +79,7 @@ namespace EFTFPX.Tests
             DataGridView items = Grid(newer).Parent.Controls.OfType<DataGridView>().Last();
             Assert.Equal("J0000005", items.Rows[0].Cells[1].Value);
             Click(newer, "btnExit");
-            Assert.Equal(2, Rows(older).Rows.Count);
+            Assert.Equal(3, Rows(older).Rows.Count);
         }
     }
 }
