@@ -36,6 +36,19 @@ namespace EFTFPX.Tests
         }
 
         [Fact]
+        public void ListChosenAgainShowsTheRowsAsTheyAreNow()
+        {
+            Mode("EFT");
+            Db.Payment("0000001", "B1", "D", 1m);
+            Form sending = Open("Submit Electronic Payment");
+            Form sign = Open("Digital Sign");
+            Tick(Rows(sign), "EFT_NO", "0000001");
+            Click(sign, "btnAction");
+            Assert.Same(sending, Open("Submit Electronic Payment"));
+            Assert.Equal(1, Rows(sending).Rows.Count);
+        }
+
+        [Fact]
         public void SubmitElectronicPaymentWritesAFilePerPayment()
         {
             Bizlink();

@@ -36,10 +36,11 @@ namespace EFTFPX.Tests
         public void ResetMakesAPaymentReadyToSendAgain()
         {
             Form list = Open("Reset");
-            Tick(Rows(list), "EFT_NO", "0000001");
+            Db.Scalar("UPDATE PAYMENT SET STATUS = 'PAID' WHERE EFT_NO = '0000002'");
+            Tick(Rows(list), "EFT_NO", "0000002");
             Click(list, "btnAction");
-            Assert.Equal(1L, Db.Scalar("SELECT COUNT(*) FROM PAYMENT WHERE EFT_NO = '0000001' AND SEND_CTRL = 0 AND SEND_DATE IS NULL AND SEND_TIME IS NULL AND STATUS IS NULL"));
-            Assert.Contains("0000001", Rows(Open("Submit Electronic Payment")).Rows.Cast<DataRow>().Select(r => r["EFT_NO"]));
+            Assert.Equal(1L, Db.Scalar("SELECT COUNT(*) FROM PAYMENT WHERE EFT_NO = '0000002' AND SEND_CTRL = 0 AND SEND_DATE IS NULL AND SEND_TIME IS NULL AND STATUS IS NULL"));
+            Assert.Contains("0000002", Rows(Open("Submit Electronic Payment")).Rows.Cast<DataRow>().Select(r => r["EFT_NO"]));
         }
     }
 }

@@ -14,7 +14,8 @@ namespace SolvoRio.Library_Resources
     {
         /// <summary>
         /// Shows the form maximized as an MDI child of parent. A Request form whose title is already
-        /// open is activated instead, and form then refers to it.
+        /// open is activated instead, and form then refers to it; Mono does not raise the Activated of
+        /// a child activated so, and it is raised here.
         /// </summary>
         public static void OpenTabForm(Form parent, string sTitle, ref Form form, WinFormType type = WinFormType.Request)
         {
@@ -24,6 +25,7 @@ namespace SolvoRio.Library_Resources
                 form.Dispose();
                 form = open;
                 form.Activate();
+                CallWindowManager(form, "RaiseActivated");
                 return;
             }
             form.MdiParent = parent;
@@ -59,7 +61,8 @@ namespace SolvoRio.Library_Resources
         /// Shows an MDI child. Mono raises a child's Activated again only after its Deactivate, which
         /// it does not raise when another child comes in front of it, and not always when the child in
         /// front closes. So a child that is activated deactivates the others, and a child that closes
-        /// activates the one that comes to the front; Mono raises each event once.
+        /// activates the one that comes to the front; Mono raises each event once. A runtime without
+        /// Mono's MDI window manager raises these events itself and is left to do so.
         /// </summary>
         private static void Show(Form form)
         {
@@ -79,8 +82,8 @@ namespace SolvoRio.Library_Resources
 
         private static void CallWindowManager(Form child, string method)
         {
-            object manager = typeof(Form).GetField("window_manager", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(child);
-            manager.GetType().GetMethod(method).Invoke(manager, null);
+            object manager = typeof(Form).GetField("window_manager", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(child);
+            manager?.GetType().GetMethod(method).Invoke(manager, null);
         }
     }
 }

@@ -33,6 +33,10 @@ namespace SolvoRio.EFTFPX.Inquiry
         {
             foreach (DataRow dr in rows)
             {
+                // A reply may have set STATUS after the list was loaded, and the save writes only the
+                // fields that differ from the loaded ones; so STATUS is first taken as loaded with "".
+                dr["STATUS"] = "";
+                dr.AcceptChanges();
                 dr["SEND_CTRL"] = false;
                 dr["SEND_DATE"] = DBNull.Value;
                 dr["SEND_TIME"] = DBNull.Value;

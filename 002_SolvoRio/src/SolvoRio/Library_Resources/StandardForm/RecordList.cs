@@ -16,7 +16,7 @@ namespace SolvoRio.Library_Resources.StandardForm
     /// <summary>
     /// A read-only list of the rows one query returns from one database. Given an action caption,
     /// it adds a SELECT tick column and an action button that hands the ticked rows to
-    /// ActionRecords, then loads the list again.
+    /// ActionRecords, then loads the list again. It loads its rows again whenever it is activated.
     /// </summary>
     public class RecordList : Form
     {
@@ -107,6 +107,11 @@ namespace SolvoRio.Library_Resources.StandardForm
             this.LoadRecords();
         }
 
+        private void RecordList_Activated(object sender, EventArgs e)
+        {
+            this.LoadRecords();
+        }
+
         private void btnExit_Click(object sender, EventArgs e)
         {
             base.Close();
@@ -153,6 +158,7 @@ namespace SolvoRio.Library_Resources.StandardForm
             base.Controls.Add(this.btnAction);
             base.Controls.Add(this.btnExit);
             base.Name = "RecordList";
+            base.Activated += new EventHandler(this.RecordList_Activated);
             this.gridListing.EndInit();
             this.gridRecordListing.EndInit();
             base.ResumeLayout(false);
