@@ -1,6 +1,7 @@
 namespace SolvoRio.Library_Resources.StandardForm
 {
     using System.Drawing;
+    using System.Threading;
     using System.Windows.Forms;
 
     /// <summary>
@@ -24,19 +25,26 @@ namespace SolvoRio.Library_Resources.StandardForm
 
         /// <summary>
         /// Runs the splash's own message loop on the calling thread. Unlike a modal dialog, it
-        /// disables no other window, and the splash closes when that thread is aborted.
+        /// disables no other window, and the splash closes when that thread is aborted. Messages
+        /// are handled only in finally blocks, which an abort waits for, so the abort lands between
+        /// messages and ends this loop alone; one that lands inside a window's handling would go
+        /// to Application.OnThreadException and end the whole program.
         /// </summary>
         public new DialogResult ShowDialog()
         {
             try
             {
-                Application.Run(this);
+                try { } finally { base.Show(); }
+                while (true)
+                {
+                    try { } finally { Application.DoEvents(); }
+                    Thread.Sleep(10);
+                }
             }
             finally
             {
                 base.Dispose();
             }
-            return DialogResult.None;
         }
     }
 }
