@@ -380,9 +380,10 @@ namespace EFTFPX.MainCenter {
             if (DBConnect.OpenDBConnection("SystemDB")) {
                 s = string.Format("Select * from {0}", TableName.EFTPara);
                 if (DBConnect.GetTableRecords(TableName.EFTPara,s,ref DBDataset)) {
-                    // Only the first row of the parameter table is read. If the column is missing,
-                    // the mode stays empty.
-                    if (DBDataset.Tables[TableName.EFTPara].Columns.Contains("SYSTEM_MODE")) {
+                    // Only the first row of the parameter table is read. If the column is missing
+                    // or the table holds no rows, the mode stays empty.
+                    if (DBDataset.Tables[TableName.EFTPara].Columns.Contains("SYSTEM_MODE") &&
+                        DBDataset.Tables[TableName.EFTPara].Rows.Count > 0) {
                         sEFT_MODE = DBDataset.Tables[TableName.EFTPara].Rows[0]["SYSTEM_MODE"].ToString();
                     }
                 }
@@ -411,9 +412,10 @@ namespace EFTFPX.MainCenter {
                 string s = string.Format("Select * from {0}", TableName.EFTPara);
                 if (!DBConnect.GetTableRecords(TableName.EFTPara, s, ref DBDataset)) {
                     MessageBox.Show("Fail to get EFT Table Records... Please Check !");
+                    bReturn = false;
+                } else {
                     bReturn = true;
                 }
-                bReturn = true;
             } catch (Exception es) {
                 MessageBox.Show(es.Source + "\n" + es.Message, "LoadTable",
                     MessageBoxButtons.OK, MessageBoxIcon.Stop);

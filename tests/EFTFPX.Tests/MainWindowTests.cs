@@ -13,9 +13,11 @@ namespace EFTFPX.Tests
         [Theory]
         [InlineData("EFT", true)]
         [InlineData("EFTFPX", false)]
+        [InlineData(null, false)]
         public void SystemModeChoosesTheMenuItems(string mode, bool eftMode)
         {
-            Db.Scalar("UPDATE EFTPARA SET SYSTEM_MODE = @p0", mode);
+            // No mode: the parameter table holds no rows.
+            Db.Scalar(mode == null ? "DELETE FROM EFTPARA" : "UPDATE EFTPARA SET SYSTEM_MODE = @p0", mode ?? "");
             Assert.Equal(eftMode, MenuItem("Digital Sign").Available);
             Assert.Equal(eftMode, MenuItem("Submit Message").Available);
             Assert.Equal(!eftMode, MenuItem("FSPG  Approval").Available);
