@@ -147,6 +147,11 @@ namespace DevExpress.XtraGrid.Views.Base
             return ((DataRowView)Manager.List[rowHandle])[fieldName];
         }
 
+        public DataRow GetDataRow(int rowHandle)
+        {
+            return ((DataRowView)Manager.List[rowHandle]).Row;
+        }
+
         protected void OnCellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
             GridColumn column = Grid.Columns[e.ColumnIndex].Tag as GridColumn;

@@ -28,6 +28,7 @@ namespace EFTFPX.Tests
             DataTable payment = ds.Tables["PAYMENT"];
             payment.Rows[0]["AMOUNT"] = 11m;
             payment.Rows[0]["RECEIVER"] = "R9";
+            payment.Rows[0]["EFT_NO"] = "0000004";
             payment.Rows[1].Delete();
             DataRow added = payment.NewRow();
             added["EFT_NO"] = "0000003";
@@ -36,7 +37,7 @@ namespace EFTFPX.Tests
             added["SEND_CTRL"] = false;
             payment.Rows.Add(added);
             Assert.True(Payment_DBRoutine.UpdateDBAdapter_Payment(ref ds, connection));
-            Assert.Equal("0000001:11.00:R1 0000003:3.00:R3", Db.Scalar("SELECT GROUP_CONCAT(EFT_NO, ':', AMOUNT, ':', RECEIVER ORDER BY EFT_NO SEPARATOR ' ') FROM PAYMENT"));
+            Assert.Equal("0000003:3.00:R3 0000004:11.00:R1", Db.Scalar("SELECT GROUP_CONCAT(EFT_NO, ':', AMOUNT, ':', RECEIVER ORDER BY EFT_NO SEPARATOR ' ') FROM PAYMENT"));
         }
 
         [Fact]

@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -64,6 +65,18 @@ namespace EFTFPX.Tests
             Assert.Equal(0L, Db.Scalar("SELECT COUNT(*) FROM PAYITEM WHERE EFT_NO <> ''"));
             ClickTick(list, 0);
             Assert.Equal(true, Rows(list).Rows[0]["SELECT"]);
+        }
+
+        [Fact]
+        public void ATickInASortedListUnticksTheRowTickedBefore()
+        {
+            foreach (string eftNo in new[] { "0000001", "0000002", "0000003" }) Db.Payment(eftNo, "B1", "D", 5m);
+            Form list = Open("Delete Payment");
+            Grid(list).Sort(Grid(list).Columns[1], ListSortDirection.Descending);
+            ClickTick(list, 0);
+            ClickTick(list, 2);
+            Answer(() => Click(list, "btnAction"), DialogResult.Yes);
+            Assert.Equal("0000002 0000003", Db.Scalar("SELECT GROUP_CONCAT(EFT_NO ORDER BY EFT_NO SEPARATOR ' ') FROM PAYMENT"));
         }
 
         [Fact]

@@ -157,7 +157,7 @@ namespace SolvoRio.EFTFPX.EFTEntry
 
         /// <summary>
         /// Clears the EFT number from each pay item linked to the payment before the payment row
-        /// itself is deleted; it stops at the first item that fails to update.
+        /// itself is deleted; an item that is no longer stored is passed over.
         /// </summary>
         private void DeleteEFTNo_PayItemRecord(DataRow dr)
         {
@@ -173,7 +173,7 @@ namespace SolvoRio.EFTFPX.EFTEntry
                 PaymentFields.EFT_No = "";
                 if (!this.Payment_Access.UpdatePayItem_EFTNo(EFTDBConnect, drw))
                 {
-                    break;
+                    continue;
                 }
             }
             try
@@ -628,9 +628,9 @@ namespace SolvoRio.EFTFPX.EFTEntry
             {
                 if (this.mPointer[0] != focusedRowHandle)
                 {
-                    // The grid row handle is used as a DataTable row index, which holds only while
-                    // the grid is neither sorted nor filtered.
-                    DataRow dr = this.EFTDataset.Tables[EFTTableName.Payment].Rows[this.mPointer[0]];
+                    // The grid row handle is turned into its row through the grid, so it holds
+                    // while the grid is sorted or filtered.
+                    DataRow dr = this.gridPaymentListing.GetDataRow(this.mPointer[0]);
                     dr["SELECT"] = false;
                     this.mPointer[0] = focusedRowHandle;
                 }

@@ -442,9 +442,9 @@ namespace SolvoRio.EFTFPX.EFTEntry
             cmd.Parameters.Add(new SqlParameter("@SEND_DATE", SqlDbType.DateTime, 8, "SEND_DATE"));
             cmd.Parameters.Add(new SqlParameter("@SEND_TIME", SqlDbType.Char, 5, "SEND_TIME"));
             cmd.Parameters.Add(new SqlParameter("@F_AGENT", SqlDbType.Char, 6, "F_AGENT"));
-            // The key parameter maps EFT_NO with the default Current row version. Changing a row's
-            // EFT_NO therefore matches on the new value, not the one stored.
-            cmd.Parameters.Add(new SqlParameter("@OriginalEFT_NO", SqlDbType.Char, 7, "EFT_NO"));
+            // The key parameter maps EFT_NO as loaded (Original row version), so changing a row's
+            // EFT_NO still matches the one stored.
+            cmd.Parameters.Add(new SqlParameter("@OriginalEFT_NO", SqlDbType.Char, 7, "EFT_NO")).SourceVersion = DataRowVersion.Original;
             
         }
         /// <summary>
@@ -469,7 +469,7 @@ namespace SolvoRio.EFTFPX.EFTEntry
             cmd.Parameters.Add(new MySqlParameter("@SEND_DATE", MySqlDbType.DateTime, 8, "SEND_DATE"));
             cmd.Parameters.Add(new MySqlParameter("@SEND_TIME", MySqlDbType.String, 5, "SEND_TIME"));
             cmd.Parameters.Add(new MySqlParameter("@F_AGENT", MySqlDbType.String, 6, "F_AGENT"));
-            cmd.Parameters.Add(new MySqlParameter("@OriginalEFT_NO", MySqlDbType.String, 7, "EFT_NO"));
+            cmd.Parameters.Add(new MySqlParameter("@OriginalEFT_NO", MySqlDbType.String, 7, "EFT_NO")).SourceVersion = DataRowVersion.Original;
         }
         private void UpdateFieldName_Payment(DataRow dr, ref Payment_RecordName PaymentRecord_Details)
         {
@@ -514,7 +514,7 @@ namespace SolvoRio.EFTFPX.EFTEntry
             // For the delete statement, which has one placeholder, this parameter list does not
             // match by position. The first parameter, which also maps EFT_NO, fills that
             // placeholder.
-            cmd.Parameters.Add(new OleDbParameter("@OriginalEFT_NO", OleDbType.Char, 7, "EFT_NO"));
+            cmd.Parameters.Add(new OleDbParameter("@OriginalEFT_NO", OleDbType.Char, 7, "EFT_NO")).SourceVersion = DataRowVersion.Original;
            
         }        
         #endregion
