@@ -203,7 +203,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public void DeleteRow(int rowHandle)
         {
             Grid.EndEdit();
-            if (rowHandle >= 0 && rowHandle < Manager.Count) ((DataRowView)Manager.List[rowHandle]).Row.Delete();
+            if (rowHandle >= 0 && rowHandle < Manager.Count) GetDataRow(rowHandle).Delete();
         }
 
         /// <summary>
