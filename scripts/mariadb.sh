@@ -16,7 +16,7 @@ start_db() {
     for _ in $(seq 60); do sql "$port" -e 'SELECT 1' >/dev/null 2>&1 && break; sleep 0.5; done
   fi
   sql "$port" -e 'CREATE DATABASE IF NOT EXISTS eftfpx; CREATE DATABASE IF NOT EXISTS efttable; CREATE DATABASE IF NOT EXISTS cds'
-  sql "$port" eftfpx < "$top/001_EFTFPXMainCenter/src/SystemDB.sql"
-  sql "$port" efttable < "$top/001_EFTFPXMainCenter/src/TableDB.sql"
+  sql "$port" eftfpx < "$top/EFTFPX.MainCenter/src/SystemDB.sql"
+  sql "$port" efttable < "$top/EFTFPX.MainCenter/src/TableDB.sql"
   sql "$port" cds < "$top/stubs/cds/CDS.sql"
 }

@@ -6,5 +6,5 @@ cd "$(dirname "$0")/.."
 source scripts/mariadb.sh
 dotnet build EFTFPX.sln -v q -nologo
 start_db 3306 "$PWD/.data"
-cd 001_EFTFPXMainCenter/src/bin/Debug
+cd EFTFPX.MainCenter/src/bin/Debug
 MONO_IOMAP=all exec mono EFTFPX.MainCenter.exe
