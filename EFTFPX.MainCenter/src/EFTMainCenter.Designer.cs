@@ -211,7 +211,7 @@ namespace EFTFPX.MainCenter {
             this.Help_MenuItem.Glyph = global::EFTFPX.MainCenter.Properties.Resources.book_blue_find;
             this.Help_MenuItem.Id = 37;
             this.Help_MenuItem.Name = "Help_MenuItem";
-            this.Help_MenuItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem3_ItemClick);
+            this.Help_MenuItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.Help_MenuItem_ItemClick);
             // 
             // CloseApplication_MenuItem
             // 

@@ -344,7 +344,7 @@ namespace EFTFPX.MainCenter {
             ThreadForm.ShowDialog();
         }
         
-        private void barButtonItem3_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+        private void Help_MenuItem_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
             try {
 
                 // The help file is expected beside the executable.
