@@ -103,7 +103,7 @@ namespace SolvoRio.EFTFPX.EFTEntry
                     lTrue = false;
                 }
                 string[] tableList ={ TableName.Bank, TableName.BankAccount };
-                bResult = TableDBConnect.CheckDBTable((tableList));
+                bResult = TableDBConnect.CheckDBTable(tableList);
                 if (!bResult)
                 {
                     lTrue = false;
@@ -115,10 +115,7 @@ namespace SolvoRio.EFTFPX.EFTEntry
                     lTrue = true;
                     this.InitializeComponent();
 
-                    // The entry mode is already upper-cased in the constructor, so "delete" in any
-                    // case selects delete mode.
-                    bResult = !(this.EntryMode.ToUpper() == "DELETE");
-                    if (!bResult)
+                    if (this.EntryMode == "DELETE")
                     {
                         this.btnAction.Text = "Delete";
                         this.btnAction.Image = Resources.document_delete;
@@ -171,17 +168,7 @@ namespace SolvoRio.EFTFPX.EFTEntry
                 // The shared EFT number is emptied before each update, so the update call writes
                 // the item unlinked.
                 PaymentFields.EFT_No = "";
-                if (!this.Payment_Access.UpdatePayItem_EFTNo(EFTDBConnect, drw))
-                {
-                    continue;
-                }
-            }
-            try
-            {
-            }
-            catch (Exception exception)
-            {
-                MessageBox.Show(exception.Message, "Delete");
+                this.Payment_Access.UpdatePayItem_EFTNo(EFTDBConnect, drw);
             }
         }
 
@@ -273,7 +260,7 @@ namespace SolvoRio.EFTFPX.EFTEntry
             }
         }
 
-        private void gridView1_CustomColumnDisplayText(object sender, CustomColumnDisplayTextEventArgs e)
+        private void gridPaymentListing_CustomColumnDisplayText(object sender, CustomColumnDisplayTextEventArgs e)
         {
             string name = "";
             // Negative row handles belong to non-data rows such as the auto filter row, which are
@@ -281,12 +268,7 @@ namespace SolvoRio.EFTFPX.EFTEntry
             if (e.RowHandle >= 0)
             {
                 name = e.Column.Name.ToUpper();
-                string str2 = name;
-                if (str2 == null)
-                {
-                    return;
-                }
-                if (!(str2 == "RECORDTYPE"))
+                if (name != "RECORDTYPE")
                 {
                     return;
                 }
@@ -341,35 +323,35 @@ namespace SolvoRio.EFTFPX.EFTEntry
             this.gridColumnType.OptionsColumn.ReadOnly = true;
             this.gridColumnType.Visible = true;
             this.gridColumnType.VisibleIndex = 0;
-            this.gridColumnType.Width = 0x35;
+            this.gridColumnType.Width = 53;
             this.gridColumnJobNo.Caption = "Job No";
             this.gridColumnJobNo.FieldName = "JOB_NO";
             this.gridColumnJobNo.Name = "gridColumnJobNo";
             this.gridColumnJobNo.OptionsColumn.AllowFocus = false;
             this.gridColumnJobNo.Visible = true;
             this.gridColumnJobNo.VisibleIndex = 1;
-            this.gridColumnJobNo.Width = 0x5b;
+            this.gridColumnJobNo.Width = 91;
             this.gridColumnLocalTrader.Caption = "Consignee";
             this.gridColumnLocalTrader.FieldName = "CONS_NAME";
             this.gridColumnLocalTrader.Name = "gridColumnLocalTrader";
             this.gridColumnLocalTrader.OptionsColumn.AllowFocus = false;
             this.gridColumnLocalTrader.Visible = true;
             this.gridColumnLocalTrader.VisibleIndex = 2;
-            this.gridColumnLocalTrader.Width = 0xbb;
+            this.gridColumnLocalTrader.Width = 187;
             this.gridColumnAARegNo.Caption = "AA Reg. No";
             this.gridColumnAARegNo.FieldName = "REG_NO";
             this.gridColumnAARegNo.Name = "gridColumnAARegNo";
             this.gridColumnAARegNo.OptionsColumn.AllowFocus = false;
             this.gridColumnAARegNo.Visible = true;
             this.gridColumnAARegNo.VisibleIndex = 3;
-            this.gridColumnAARegNo.Width = 0x6b;
+            this.gridColumnAARegNo.Width = 107;
             this.gridColumnAADate.Caption = "Reg. Date";
             this.gridColumnAADate.FieldName = "REG_DATE";
             this.gridColumnAADate.Name = "gridColumnAADate";
             this.gridColumnAADate.OptionsColumn.AllowFocus = false;
             this.gridColumnAADate.Visible = true;
             this.gridColumnAADate.VisibleIndex = 4;
-            this.gridColumnAADate.Width = 0x6b;
+            this.gridColumnAADate.Width = 107;
             this.gridColumnAmount.Caption = "Duty Amount";
             this.gridColumnAmount.DisplayFormat.FormatString = "c";
             this.gridColumnAmount.DisplayFormat.FormatType = FormatType.Numeric;
@@ -387,7 +369,7 @@ namespace SolvoRio.EFTFPX.EFTEntry
             this.gridListing.MainView = this.gridPaymentListing;
             this.gridListing.Name = "gridListing";
             this.gridListing.RepositoryItems.AddRange(new RepositoryItem[] { this.repositoryItemCheckEdit1 });
-            this.gridListing.Size = new Size(0x2a4, 0x22c);
+            this.gridListing.Size = new Size(676, 556);
             this.gridListing.TabIndex = 5;
             this.gridListing.ViewCollection.AddRange(new BaseView[] { this.gridPaymentListing, this.gridPayitemListing });
             this.gridListing.MouseDown += new MouseEventHandler(this.gridListing_MouseDown);
@@ -395,14 +377,14 @@ namespace SolvoRio.EFTFPX.EFTEntry
             this.gridPaymentListing.GridControl = this.gridListing;
             this.gridPaymentListing.Name = "gridPaymentListing";
             this.gridPaymentListing.OptionsView.ShowAutoFilterRow = true;
-            this.gridPaymentListing.CustomColumnDisplayText += new CustomColumnDisplayTextEventHandler(this.gridView1_CustomColumnDisplayText);
+            this.gridPaymentListing.CustomColumnDisplayText += new CustomColumnDisplayTextEventHandler(this.gridPaymentListing_CustomColumnDisplayText);
             this.Select.Caption = "Select";
             this.Select.ColumnEdit = this.repositoryItemCheckEdit1;
             this.Select.FieldName = "SELECT";
             this.Select.Name = "Select";
             this.Select.Visible = true;
             this.Select.VisibleIndex = 0;
-            this.Select.Width = 0x27;
+            this.Select.Width = 39;
             this.repositoryItemCheckEdit1.AutoHeight = false;
             this.repositoryItemCheckEdit1.Name = "repositoryItemCheckEdit1";
             this.repositoryItemCheckEdit1.NullStyle = StyleIndeterminate.Unchecked;
@@ -415,7 +397,7 @@ namespace SolvoRio.EFTFPX.EFTEntry
             this.EFTNO.OptionsColumn.ReadOnly = true;
             this.EFTNO.Visible = true;
             this.EFTNO.VisibleIndex = 1;
-            this.EFTNO.Width = 0x58;
+            this.EFTNO.Width = 88;
             this.OpenDate.Caption = "Open Date";
             this.OpenDate.DisplayFormat.FormatString = "dd/MM/yyyy";
             this.OpenDate.DisplayFormat.FormatType = FormatType.DateTime;
@@ -426,7 +408,7 @@ namespace SolvoRio.EFTFPX.EFTEntry
             this.OpenDate.OptionsColumn.ReadOnly = true;
             this.OpenDate.Visible = true;
             this.OpenDate.VisibleIndex = 2;
-            this.OpenDate.Width = 0x45;
+            this.OpenDate.Width = 69;
             this.RECORDTYPE.Caption = "Record Type";
             this.RECORDTYPE.FieldName = "REC_TYPE";
             this.RECORDTYPE.Name = "RECORDTYPE";
@@ -435,7 +417,7 @@ namespace SolvoRio.EFTFPX.EFTEntry
             this.RECORDTYPE.OptionsColumn.ReadOnly = true;
             this.RECORDTYPE.Visible = true;
             this.RECORDTYPE.VisibleIndex = 3;
-            this.RECORDTYPE.Width = 0x42;
+            this.RECORDTYPE.Width = 66;
             this.Value_date.Caption = "Value Date";
             this.Value_date.DisplayFormat.FormatString = "dd/MM/yyyy";
             this.Value_date.DisplayFormat.FormatType = FormatType.DateTime;
@@ -446,7 +428,7 @@ namespace SolvoRio.EFTFPX.EFTEntry
             this.Value_date.OptionsColumn.ReadOnly = true;
             this.Value_date.Visible = true;
             this.Value_date.VisibleIndex = 4;
-            this.Value_date.Width = 0x48;
+            this.Value_date.Width = 72;
             this.BankCode.Caption = "Bank Code";
             this.BankCode.FieldName = "BANK";
             this.BankCode.Name = "BankCode";
@@ -455,7 +437,7 @@ namespace SolvoRio.EFTFPX.EFTEntry
             this.BankCode.OptionsColumn.ReadOnly = true;
             this.BankCode.Visible = true;
             this.BankCode.VisibleIndex = 5;
-            this.BankCode.Width = 0x71;
+            this.BankCode.Width = 113;
             this.gridColumn_AccountNo.Caption = "Account No";
             this.gridColumn_AccountNo.FieldName = "BANK_ACCOUNT";
             this.gridColumn_AccountNo.Name = "gridColumn_AccountNo";
@@ -473,7 +455,7 @@ namespace SolvoRio.EFTFPX.EFTEntry
             this.Amount.OptionsColumn.ReadOnly = true;
             this.Amount.Visible = true;
             this.Amount.VisibleIndex = 7;
-            this.Amount.Width = 0x68;
+            this.Amount.Width = 104;
             this.gridColumnReceiver.Caption = "Receiver";
             this.gridColumnReceiver.FieldName = "RECEIVER";
             this.gridColumnReceiver.Name = "gridColumnReceiver";
@@ -481,30 +463,30 @@ namespace SolvoRio.EFTFPX.EFTEntry
             this.gridColumnReceiver.OptionsColumn.AllowFocus = false;
             this.gridColumnReceiver.Visible = true;
             this.gridColumnReceiver.VisibleIndex = 8;
-            this.gridColumnReceiver.Width = 0x68;
+            this.gridColumnReceiver.Width = 104;
             this.btnExit.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             this.btnExit.Image = Resources.exit24x24x;
-            this.btnExit.Location = new Point(694, 0x61);
+            this.btnExit.Location = new Point(694, 97);
             this.btnExit.Name = "btnExit";
-            this.btnExit.Size = new Size(0x4b, 0x2b);
+            this.btnExit.Size = new Size(75, 43);
             this.btnExit.TabIndex = 4;
             this.btnExit.Text = "Exit";
             this.btnExit.Click += new EventHandler(this.btnExit_Click);
             this.btnAction.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            this.btnAction.Location = new Point(694, 0x22);
+            this.btnAction.Location = new Point(694, 34);
             this.btnAction.Name = "btnAction";
-            this.btnAction.Size = new Size(0x4b, 0x2a);
+            this.btnAction.Size = new Size(75, 42);
             this.btnAction.TabIndex = 2;
             this.btnAction.Text = "Text";
             this.btnAction.Click += new EventHandler(this.btnAction_Click);
-            this.btnFind.Location = new Point(0x162, 0x22);
+            this.btnFind.Location = new Point(354, 34);
             this.btnFind.Name = "btnFind";
-            this.btnFind.Size = new Size(0x4b, 0x24);
+            this.btnFind.Size = new Size(75, 36);
             this.btnFind.TabIndex = 6;
             this.btnFind.Text = "Find";
             base.AutoScaleDimensions = new SizeF(6f, 13f);
             base.AutoScaleMode = AutoScaleMode.Font;
-            base.ClientSize = new Size(0x30d, 580);
+            base.ClientSize = new Size(781, 580);
             base.Controls.Add(this.gridListing);
             base.Controls.Add(this.btnExit);
             base.Controls.Add(this.btnAction);
@@ -557,10 +539,6 @@ namespace SolvoRio.EFTFPX.EFTEntry
             try
             {
                 flag = this.Payment_Access.LoadTableRecord_PaymentHeader(ref this.EFTDataset, EFTDBConnect);
-                if (!flag)
-                {
-                    return flag;
-                }
             }
             catch (Exception exception)
             {
@@ -576,10 +554,6 @@ namespace SolvoRio.EFTFPX.EFTEntry
             try
             {
                 flag = this.Payment_Access.LoadTableRecord_PaymentItem(ref this.EFTDataset, EFTDBConnect);
-                if (!flag)
-                {
-                    return flag;
-                }
             }
             catch (Exception exception)
             {
@@ -619,7 +593,7 @@ namespace SolvoRio.EFTFPX.EFTEntry
         {
             // Keeps a single tick: when a different row's box is clicked, the previously ticked
             // row is unticked.
-            int focusedRowHandle = Convert.ToInt32(this.gridPaymentListing.FocusedRowHandle);
+            int focusedRowHandle = this.gridPaymentListing.FocusedRowHandle;
             if (this.mPointer.Length <= 0)
             {
                 this.mPointer[0] = focusedRowHandle;
