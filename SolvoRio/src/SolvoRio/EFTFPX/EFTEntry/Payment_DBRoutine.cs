@@ -233,11 +233,7 @@ namespace SolvoRio.EFTFPX.EFTEntry
                 // half-filled.
                 if (lNew)
                     ds.Tables[sDStable].Rows.Add(dr);
-                bool RetCode = UpdatePayItemDB(sDStable, ref ds);
-                if (!RetCode)
-                    RetStatus = false;
-                else
-                    RetStatus = true;
+                RetStatus = UpdatePayItemDB(sDStable, ref ds);
             }
             catch (Exception e)
             {
